@@ -267,7 +267,7 @@ namespace LinqToSql1 {
 	
 	/// <summary>
 	/// No column here is marked IsPrimaryKey, so LINQ to SQL treats these rows as read-only. They
-	/// can be inserted, but edits and deletes are not tracked or submitted. The class also raises
+	/// can be queried, but not inserted, edited or deleted through the table. The class also raises
 	/// no change events.
 	/// </summary>
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.kharid")]
