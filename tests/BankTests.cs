@@ -23,7 +23,7 @@ public class BankTests {
 		}
 	}
 
-	// Mono's settings provider reads the entry program's config file, so job 1 runs as a program.
+	// Mono's settings provider reads the entry program's config file, so the settings test runs this as a program.
 	static void Main() {
 		using (var db = new BankDataContext())
 			Console.Write(db.Connection.ConnectionString);
