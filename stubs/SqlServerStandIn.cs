@@ -55,7 +55,7 @@ namespace LinqToSql1.Stubs {
 		/// <summary>Rewrites LINQ to SQL's T-SQL into MariaDB's dialect.</summary>
 		private static string ToMariaDb(string sql) {
 			sql = Regex.Replace(sql, @"SELECT CONVERT\(Int,\s*SCOPE_IDENTITY\(\)\) AS \[value\]", ";SELECT LAST_INSERT_ID() AS [value]");
-			sql = Regex.Replace(sql, @"\[dbo\]\.|\bdbo\.", "");
+			sql = Regex.Replace(sql, @"\[dbo\]\.", "");
 			sql = Regex.Replace(sql, @"\[([^\]]*)\]", "`$1`");
 			var top = Regex.Match(sql, @"^SELECT TOP \((\d+)\) ");
 			return top.Success ? "SELECT " + sql.Substring(top.Length) + " LIMIT " + top.Groups[1].Value : sql;
